@@ -18,7 +18,7 @@ public class MainMenuOverlayUpdater : MonoBehaviour
     public Image Challenge2BG;
 
     // Use this for initialization
-    void OnEnable()
+    public void OnEnable()
     {
         // Groups digits, then swaps commas for dots; where the culture groups with commas, 1234567
         // shows as "1.234.567 Points".

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
-using UnityEngine.SceneManagement;
-using UnityEngine.Purchasing.Security;
 
 /// <summary>
 /// Stages the character for a share screenshot while enabled, then restores the scene and
