@@ -30,8 +30,8 @@ public class LeaderboardsButton : MonoBehaviour, IPointerDownHandler, IPointerUp
 
 	private static void updateLeaderboard(){
 
-		Social.ReportScore (Main.PlayerHighScore, "YOUR_HIGH_SCORE_LEADERBOARD_ID", (bool success) => {});
-		Social.ReportScore (Main.PlayerWealthAllTime, "YOUR_WEALTH_LEADERBOARD_ID", (bool success) => {});
+		Social.ReportScore (Main.PlayerHighScore, GPGSIds.leaderboard_highscore, (bool success) => {});
+		Social.ReportScore (Main.PlayerWealthAllTime, GPGSIds.leaderboard_alltime_coins_collected, (bool success) => {});
 		Social.ShowLeaderboardUI ();
 	}
 		
