@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,6 +19,7 @@ public static class SceneBuilder
     const float PickupCentre = 0.6f;
 
     static GameObject canvas, ingameOverlay;
+    static readonly Dictionary<string, AudioSource> sources = new Dictionary<string, AudioSource>(StringComparer.OrdinalIgnoreCase);
     static AudioSource music, genericSound, rewardSound, stepA, stepB, jump, crouch, dash, coinPickup, powerupSound, speedPowerup, damageTaken, crateBreak, gameOver;
 
     public static void Build()
@@ -309,19 +313,7 @@ public static class SceneBuilder
         Slider soundSlider = SliderAt(settings, "SoundSlider");
         SettingsSoundSlider soundSettings = soundSlider.gameObject.AddComponent<SettingsSoundSlider>();
         soundSettings.slider = soundSlider;
-        soundSettings.GenericMenuButtonSound = genericSound;
-        soundSettings.RewardMenuButtonSound = rewardSound;
-        soundSettings.StepASound = stepA;
-        soundSettings.StepBSound = stepB;
-        soundSettings.JumpSound = jump;
-        soundSettings.CrouchSound = crouch;
-        soundSettings.DashSound = dash;
-        soundSettings.CoinPickupSound = coinPickup;
-        soundSettings.PowerupSound = powerupSound;
-        soundSettings.SpeedPowerupSound = speedPowerup;
-        soundSettings.DamageTakenSound = damageTaken;
-        soundSettings.CrateBreakSound = crateBreak;
-        soundSettings.GameOverSound = gameOver;
+        WireSounds(soundSettings);
         Sprite checkboxEmpty = new Sprite { name = "CheckboxEmpty" };
         Sprite checkboxFilled = new Sprite { name = "CheckboxFilled" };
         GameObject muteMusicObj = Button(settings, "MuteMusic");
@@ -335,19 +327,7 @@ public static class SceneBuilder
         muteSound.checkboxEmpty = checkboxEmpty;
         muteSound.checkboxFilled = checkboxFilled;
         muteSound.sss = soundSettings;
-        muteSound.GenericMenuButtonSound = genericSound;
-        muteSound.RewardMenuButtonSound = rewardSound;
-        muteSound.StepASound = stepA;
-        muteSound.StepBSound = stepB;
-        muteSound.JumpSound = jump;
-        muteSound.CrouchSound = crouch;
-        muteSound.DashSound = dash;
-        muteSound.CoinPickupSound = coinPickup;
-        muteSound.PowerupSound = powerupSound;
-        muteSound.SpeedPowerupSound = speedPowerup;
-        muteSound.DamageTakenSound = damageTaken;
-        muteSound.CrateBreakSound = crateBreak;
-        muteSound.GameOverSound = gameOver;
+        WireSounds(muteSound);
         SoundButton(settings, "SettingsClose").AddComponent<SettingsOverlayCloseButton>().overlay = settings;
 
         // ---- Shops ----
@@ -558,20 +538,7 @@ public static class SceneBuilder
         main.player43wrapper = wrappers[1];
         main.charModel = models[0];
         main.charModel43 = models[1];
-        main.music = music;
-        main.GenericMenuButtonSound = genericSound;
-        main.RewardMenuButtonSound = rewardSound;
-        main.StepASound = stepA;
-        main.StepBSound = stepB;
-        main.JumpSound = jump;
-        main.CrouchSound = crouch;
-        main.DashSound = dash;
-        main.CoinPickupSound = coinPickup;
-        main.PowerupSound = powerupSound;
-        main.SpeedPowerupSound = speedPowerup;
-        main.DamageTakenSound = damageTaken;
-        main.CrateBreakSound = crateBreak;
-        main.GameOverSound = gameOver;
+        WireSounds(main);
         main.iap_transactionSuccess_Overlay = iapSuccess;
         main.iap_transactionFail_Overlay = iapFail;
         foreach (Player hit in hitboxPlayers)
@@ -619,6 +586,7 @@ public static class SceneBuilder
         {
             AudioSource source = Obj(name, audio).AddComponent<AudioSource>();
             source.volume = volume;
+            sources[name] = source;
             return source;
         }
         music = Source("Music", 0.5f);
@@ -635,6 +603,18 @@ public static class SceneBuilder
         damageTaken = Source("DamageTakenSound", 0.8f);
         crateBreak = Source("CrateBreakSound", 0.6f);
         gameOver = Source("GameOverSound", 0.9f);
+    }
+
+    /// <summary>
+    /// Sets each public AudioSource field that is named after one of the game's sources.
+    /// </summary>
+    static void WireSounds(MonoBehaviour script)
+    {
+        foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (field.FieldType == typeof(AudioSource) && sources.TryGetValue(field.Name, out AudioSource source))
+                field.SetValue(script, source);
+        }
     }
 
     static GameObject Overlay(string name)
