@@ -30,7 +30,7 @@ namespace StandIn
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
-        public static void Print(string line)
+        internal static void Print(string line)
         {
             Console.WriteLine(line);
         }
