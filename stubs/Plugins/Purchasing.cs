@@ -27,10 +27,6 @@ namespace UnityEngine.Purchasing
         PaymentDeclined,
     }
 
-    public interface IPurchasingModule
-    {
-    }
-
     public interface IExtensionProvider
     {
     }
@@ -49,7 +45,7 @@ namespace UnityEngine.Purchasing
         void OnPurchaseFailed(Product i, PurchaseFailureReason p);
     }
 
-    public class StandardPurchasingModule : IPurchasingModule
+    public class StandardPurchasingModule
     {
         public static StandardPurchasingModule Instance()
         {
@@ -61,7 +57,7 @@ namespace UnityEngine.Purchasing
     {
         internal readonly List<Product> products = new List<Product>();
 
-        public static ConfigurationBuilder Instance(IPurchasingModule module)
+        public static ConfigurationBuilder Instance(StandardPurchasingModule module)
         {
             return new ConfigurationBuilder();
         }

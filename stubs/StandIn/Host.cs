@@ -122,11 +122,20 @@ namespace StandIn
             {
                 for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
                     method = t.GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (method != null && method.GetParameters().Length != args.Length)
+                    method = null;
                 messages[(type, message)] = method;
             }
-            if (method == null || method.GetParameters().Length != args.Length)
+            if (method == null)
                 return;
-            Call(() => method.Invoke(mb, args), type.Name + "." + message);
+            try
+            {
+                method.Invoke(mb, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Report(e.InnerException ?? e, type.Name + "." + message);
+            }
         }
 
         static void Call(Action action, string where)
@@ -137,13 +146,16 @@ namespace StandIn
             }
             catch (Exception e)
             {
-                if (e is TargetInvocationException && e.InnerException != null)
-                    e = e.InnerException;
-                Print("exception in " + where + ": " + e.GetType().Name + ": " + e.Message);
-                string frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
-                if (frame != null)
-                    Print("  " + frame);
+                Report(e, where);
             }
+        }
+
+        static void Report(Exception e, string where)
+        {
+            Print("exception in " + where + ": " + e.GetType().Name + ": " + e.Message);
+            string frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            if (frame != null)
+                Print("  " + frame);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
