@@ -11,7 +11,10 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-    const string Usage = "commands: tap NAME | wait FRAMES | slide NAME VALUE | screen | quit";
+    /// <summary>
+    /// Printed for a command it does not know.
+    /// </summary>
+    public const string Usage = "commands: tap NAME | wait FRAMES | slide NAME VALUE | screen | quit";
 
     public static void Main(string[] args)
     {

@@ -13,8 +13,6 @@ using System.Text.Json.Nodes;
 /// </summary>
 static class Launcher
 {
-    const string Usage = "commands: tap NAME | wait FRAMES | slide NAME VALUE | screen | quit";
-
     public static string NewData()
     {
         return Directory.CreateTempSubdirectory("runner-test-").FullName;
@@ -47,7 +45,6 @@ static class Launcher
         if (quit)
         {
             game.StandardInput.WriteLine("quit");
-            game.WaitForExit();
         }
         else
         {
@@ -59,13 +56,13 @@ static class Launcher
         }
         game.WaitForExit();
         lock (output)
-            return output.ToString().Replace("\r", "").Split(Usage + "\n");
+            return output.ToString().Replace("\r", "").Split(Program.Usage + "\n");
     }
 
     static int Marks(StringBuilder output)
     {
         lock (output)
-            return output.ToString().Split(Usage).Length - 1;
+            return output.ToString().Split(Program.Usage).Length - 1;
     }
 
     static string PrefsFile(string data)
