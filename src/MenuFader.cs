@@ -55,7 +55,7 @@ public class MenuFader : MonoBehaviour
         {
             Image img = GetComponent<Image>();
             Color tempColor = img.color;
-            tempColor.a = (float)(endFadeFrame / 2) / (float)(currFadeFrame - endFadeFrame / 2) - 1f;
+            tempColor.a = 1f - (float)(currFadeFrame - endFadeFrame / 2) / (float)(endFadeFrame / 2 - 1);
             img.color = tempColor;
             currFadeFrame++;
         }

@@ -24,10 +24,9 @@ public class ObstacleProducer : MonoBehaviour {
 	List<GameObject> generatedParts;
 
     /// <summary>
-    /// Shared across all instances because it is static. Start fills it once with Add, so the same
-    /// keys cannot be registered twice in one run.
+    /// Each instance holds its own table, filled by its Start with its own layout methods.
     /// </summary>
-    private static Dictionary<int, Action> obstacleGenerators = new Dictionary<int, Action>(); 
+    private Dictionary<int, Action> obstacleGenerators = new Dictionary<int, Action>(); 
 	private int wealthCreated;
 
     private List<int> powerupList = new List<int>();

@@ -88,6 +88,22 @@ public class RuleTests : IDisposable
         Assert.Equal(new[] { 1, 5, 9 }, chainStarts.OrderBy(b => b));
     }
 
+    [Fact]
+    public void EveryStartedProducerLaysOutItsOwnParts()
+    {
+        ObstacleFactory.currCoinsAllowed = 0;
+        foreach (string crate in new[] { "FirstCrate", "SecondCrate" })
+        {
+            ObstacleProducer producer = Make("producer").AddComponent<ObstacleProducer>();
+            producer.Crate00 = producer.Crate01 = Make(crate);
+            Make("model").transform.parent = producer.Crate00.transform;
+            typeof(ObstacleProducer).GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(producer, null);
+            List<GameObject> parts = (List<GameObject>)producer.genObstacle(0)[0];
+            made.AddRange(parts);
+            Assert.Equal(crate + "(Clone)", Assert.Single(parts).name);
+        }
+    }
+
     Player Hitbox()
     {
         Player player = Make("hitbox").AddComponent<Player>();
