@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using StandIn;
 using UnityEngine;
 using Xunit;
 
@@ -97,7 +98,7 @@ public class RuleTests : IDisposable
             ObstacleProducer producer = Make("producer").AddComponent<ObstacleProducer>();
             producer.Crate00 = producer.Crate01 = Make(crate);
             Make("model").transform.parent = producer.Crate00.transform;
-            typeof(ObstacleProducer).GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(producer, null);
+            Host.RunFrame();
             List<GameObject> parts = (List<GameObject>)producer.genObstacle(0)[0];
             made.AddRange(parts);
             Assert.Equal(crate + "(Clone)", Assert.Single(parts).name);
